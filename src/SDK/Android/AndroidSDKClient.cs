@@ -37,6 +37,7 @@ namespace SDK.Android
 
         public void showTest(string str)
         {
+            ads.CallStatic("showTest", activity, str);
         }
 
         public void showExitAds()
