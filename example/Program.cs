@@ -18,12 +18,14 @@ public static class Game
         Host.AddScene("GamePlay 0", GamePlay);
     }
 
-    static T Add<T>(string name, Transform parent = null) where T : Component, new()
+    static GameObject Obj(string name, Transform parent = null)
     {
-        var c = new GameObject(name).AddComponent<T>();
-        c.transform.parent = parent;
-        return c;
+        var go = new GameObject(name);
+        go.transform.parent = parent;
+        return go;
     }
+
+    static T Add<T>(string name, Transform parent = null) where T : Component, new() => Obj(name, parent).AddComponent<T>();
 
     static Sprite[] Sprites(int count) => Enumerable.Range(0, count).Select(i => new Sprite { name = "blank " + i }).ToArray();
 
@@ -91,7 +93,7 @@ public static class Game
     static void Player()
     {
         var player = Add<PlayerControl>("Player");
-        player.nv = Enumerable.Range(0, 3).Select(i => Add<Transform>("Look " + i, player.transform).gameObject).ToArray();
+        player.nv = Enumerable.Range(0, 3).Select(i => Obj("Look " + i, player.transform)).ToArray();
         player.effDie = Host.Prefab("EffDie");
         var pieces = Enumerable.Range(0, 4).Select(i => Add<Rigidbody2D>("Piece " + i, player.effDie.transform)).ToArray();
         player.effDie.AddComponent<EffDieControl>()._rig = pieces;
@@ -105,11 +107,10 @@ public static class Game
         move.DistanceMove = new Vector3(2, 0, 0);
         move.StartDirection = true;
         var circle = Add<GroundCircleMove>("GroundCircle");
-        circle._targetParent = new GameObject("Centre").transform;
+        circle._targetParent = Obj("Centre").transform;
         circle._targetParent.position = new Vector3(5, 0, 0);
-        circle._target = new GameObject("Target").transform;
-        circle._target.parent = circle._targetParent;
-        circle.Ground = new GameObject("Ground").transform;
+        circle._target = Obj("Target", circle._targetParent).transform;
+        circle.Ground = Obj("Ground").transform;
         circle.speedAround = 2;
         circle.radius = 1.5f;
         Add<Animator>("BounceGround").gameObject.AddComponent<bounceGroundControl>();
@@ -123,9 +124,9 @@ public static class Game
         var bg = Add<SpriteRenderer>("Background");
         bg.gameObject.AddComponent<changbgControl>().img = Sprites(3);
         var hp = Add<hpControl>("Lives");
-        hp.hp = Enumerable.Range(0, 3).Select(i => Add<Transform>("Life " + i, hp.transform).gameObject).ToArray();
+        hp.hp = Enumerable.Range(0, 3).Select(i => Obj("Life " + i, hp.transform)).ToArray();
         Player();
-        var lose = new GameObject("LosePanel");
+        var lose = Obj("LosePanel");
         lose.SetActive(false);
         Add<GameManagerDemo>("GameManager").losePanel = lose;
     }

@@ -99,7 +99,6 @@ namespace UnityEngine
     {
         internal Transform parentT;
         internal List<Transform> children = new();
-        Vector3 local;
         // The local turn about Z, in degrees.
         internal float angle;
 
@@ -122,12 +121,12 @@ namespace UnityEngine
 
         internal float worldAngle => angle + (parentT?.worldAngle ?? 0);
 
-        public Vector3 localPosition { get => local; set => local = value; }
+        public Vector3 localPosition { get; set; }
 
         public Vector3 position
         {
-            get => parentT == null ? local : parentT.position + Turn(local, parentT.worldAngle);
-            set => local = parentT == null ? value : Turn(value - parentT.position, -parentT.worldAngle);
+            get => parentT == null ? localPosition : parentT.position + Turn(localPosition, parentT.worldAngle);
+            set => localPosition = parentT == null ? value : Turn(value - parentT.position, -parentT.worldAngle);
         }
 
         public Vector3 right
