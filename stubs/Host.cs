@@ -109,7 +109,7 @@ namespace Stubs
             Time.smoothDeltaTime = seconds * Time.timeScale;
             time += Time.smoothDeltaTime;
             (keys, pressed) = (pressed, keys);
-            var live = objects.Where(o => o.InScene && o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            var live = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (var m in live)
                 if (Alive(m) && started.Add(m))
                     m.Send("Start");
