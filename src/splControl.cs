@@ -20,6 +20,8 @@ public class splControl : MonoBehaviour {
 
     public InterstitialAdControl interAdControl;
 
+    IEnumerator networkErrorRoutine;
+
     void Awake()
     {
 
@@ -43,7 +45,8 @@ public class splControl : MonoBehaviour {
         interAdControl = new InterstitialAdControl();
 
         // Fallback: if onFinish never arrives, scene 1 still loads after 6 s.
-        StartCoroutine(RunGameonNetWorkError());
+        networkErrorRoutine = RunGameonNetWorkError();
+        StartCoroutine(networkErrorRoutine);
 
 
     }
@@ -84,7 +87,7 @@ public class splControl : MonoBehaviour {
         interAdControl.loadAndShowAds("start_app");
 		ConstantSdk.sdkControl.loadExitAds();
 		
-        StopCoroutine(RunGameonNetWorkError());
+        StopCoroutine(networkErrorRoutine);
         StartCoroutine(StartGame());
     }
 

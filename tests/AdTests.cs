@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using a.a;
 using com.facebook.ads;
@@ -43,13 +42,16 @@ public class AdTests : SceneTest
     }
 
     [Fact]
-    public void StopCoroutineWithANewEnumeratorLeavesTheFallbackRunning()
+    public void ALateSdkFinishStopsTheSixSecondFallback()
     {
-        Host.Reset();
-        Host.AddScene("Splash", () => new GameObject("Splash").AddComponent<splControl>());
-        Host.Open(0);
-        Host.Run(6.1f);
-        Assert.Equal(2, Host.Log.Count(l => l.StartsWith("Scene '1' couldn't be loaded")));
+        Host.NetworkOff = true;
+        Host.Open(Splash);
+        Host.Run(5.5f);
+        One<splControl>().HandleOnFinish(null, null);
+        Host.Run(0.6f);
+        Assert.Equal(Splash, Host.SceneIndex);
+        Host.Run(0.2f);
+        Assert.Equal(Menu, Host.SceneIndex);
     }
 
     [Fact]
