@@ -17,7 +17,7 @@ public class Type3Control : MonoBehaviour {
 		// The upper bound is exclusive, so every entry can come up; an empty ObjProfile fails on
 		// indexing.
 		selectedIndex = Random.Range (0, ObjProfile.Length);
-		GameObject _MoreGame = Instantiate (ObjMore) as GameObject;
+		GameObject _MoreGame = Instantiate (ObjMore);
 		_MoreGame.GetComponent<itemMoreGame> ().init (ObjProfile [selectedIndex]._package, ObjProfile [selectedIndex]._sprite, sizeObj, PosObj,transform);
 	}
 
