@@ -48,8 +48,7 @@ public class DemoScript : MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			// ConstantSdk.sdkControl is null until splControl.Awake has run in an earlier scene.
-			bool isLoadAds = ConstantSdk.sdkControl.isExitAdsLoad();
-            if (isLoadAds)
+            if (ConstantSdk.sdkControl.isExitAdsLoad())
             {
                 ConstantSdk.sdkControl.showExitAds();
             }

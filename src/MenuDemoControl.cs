@@ -37,8 +37,7 @@ public class MenuDemoControl : MonoBehaviour {
 			
             // Needs ConstantSdk.sdkControl from the splash scene; it is null if the menu starts
             // first.
-            bool isLoadAds = ConstantSdk.sdkControl.isExitAdsLoad();
-            if (isLoadAds)
+            if (ConstantSdk.sdkControl.isExitAdsLoad())
             {
                 ConstantSdk.sdkControl.showExitAds();
             }

@@ -54,7 +54,7 @@ public class nvControl : MonoBehaviour
             if (PlayerPrefs.GetInt("slnv") == index)
             {
                 _text.text = "Equid";
-                img.color = new Color32(19, 255, 0, 255); ;
+                img.color = new Color32(19, 255, 0, 255);
             }
             else
             {

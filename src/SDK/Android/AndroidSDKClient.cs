@@ -53,8 +53,7 @@ namespace SDK.Android
         public bool isExitAdLoaded()
         {
             // Takes no activity; the loaded state lives on the Java side.
-            bool loaded = ads.CallStatic<bool>("isExitAdLoaded");
-            return loaded;
+            return ads.CallStatic<bool>("isExitAdLoaded");
         }
 
         public void setDefaultAds(string param, string type, string idads, int first, int next, int freAds, int freBottomAds, int back, int color)
