@@ -5,18 +5,18 @@ using UnityEngine.EventSystems;
 public class changbgControl : MonoBehaviour
 {
 
-    SpriteRenderer _rener;
+    SpriteRenderer _render;
     public Sprite[] img;
 
 
    	void Awake ()
     {
-        _rener = GetComponent<SpriteRenderer>();
+        _render = GetComponent<SpriteRenderer>();
     }
 	void Start ()
 	{
         // The int Range excludes its max, so the index is 0 to Length - 1; an empty array throws.
-        _rener.sprite = img[UnityEngine.Random.Range(0,img.Length)];
+        _render.sprite = img[UnityEngine.Random.Range(0,img.Length)];
 
 
     }
