@@ -4,7 +4,7 @@ using SDK.Android;
 namespace SDK
 {
     /// <summary>
-    /// As shown, always builds the Android clients; the Dummy clients are never returned from here.
+    /// Always builds the Android clients; the Dummy clients are never returned from here.
     /// </summary>
     internal class SDKClientFactory
     {
